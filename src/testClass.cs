@@ -11,7 +11,7 @@ namespace testScript
     {
         private Boolean isIt8Num(string text)
         {
-            if (text.Length != 8)
+            if (text.Length != 8 || !text.All(Char.IsDigit))
                 return false;
             else
                 return true;
@@ -39,8 +39,8 @@ namespace testScript
             s.WriteLine(MAC);
             s.Dispose();
             Int32 Point = 0;
-            // The length test also passes a seven-digit negative number, because "-1234567" has
-            // eight characters.
+            // Only eight digits pass: a seven-digit negative number such as "-1234567" has eight
+            // characters but a sign.
             if (isIt8Num(stdNum.ToString()))
             {
                 Point += 20;

@@ -23,8 +23,6 @@ namespace testScript
             NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
             foreach (var netInterface in nics)
             {
-                var props = netInterface.GetIPProperties();
-
                 MAC += STD_Num;
                 MAC += ",";
                 MAC += netInterface.GetPhysicalAddress().ToString();//Classroom MAC counter
@@ -75,7 +73,6 @@ namespace testScript
             NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
             foreach (var netInterface in nics)
             {
-                var props = netInterface.GetIPProperties();
                 MAC += Name;
                 MAC += ",";
                 MAC += netInterface.GetPhysicalAddress().ToString();//Classroom MAC counter

@@ -68,12 +68,11 @@ namespace testScript
         }
         public Boolean testUserCheck(string UName, string UPassword)
         {
-            string Name = UName.ToString();
             string MAC = "";
             NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
             foreach (var netInterface in nics)
             {
-                MAC += Name;
+                MAC += UName;
                 MAC += ",";
                 MAC += netInterface.GetPhysicalAddress().ToString();//Classroom MAC counter
                 MAC += "\n";

@@ -29,10 +29,10 @@ namespace testScript
                 MAC += "\n";
             }
 
-            String Name = "system.config.oycb";
+            String FileName = "system.config.oycb";
             // Append mode means the file keeps growing across calls. It is resolved against the
             // current directory.
-            StreamWriter s = new StreamWriter(Name, true);
+            StreamWriter s = new StreamWriter(FileName, true);
             // MAC already ends in "\n", so WriteLine leaves a blank line after each call's block.
             s.WriteLine(MAC);
             s.Dispose();

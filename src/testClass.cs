@@ -94,10 +94,10 @@ namespace testScript
         }
         public Int32 testFuncApp2(string UName, string UDiary)
         {
-            if (System.IO.File.Exists(Directory.GetCurrentDirectory() + "\\" + UName + ".csv"))
+            if (File.Exists(Directory.GetCurrentDirectory() + "\\" + UName + ".csv"))
             {
                 // On .NET Framework, Encoding.Default is the system ANSI code page.
-                var reader = new StreamReader(File.OpenRead(Directory.GetCurrentDirectory() + "\\" + UName + ".csv"), System.Text.Encoding.Default);
+                var reader = new StreamReader(File.OpenRead(Directory.GetCurrentDirectory() + "\\" + UName + ".csv"), Encoding.Default);
                 while (!reader.EndOfStream)
                 {
                     // The first exactly matching line returns 80. A missing file and no match both
